@@ -6,6 +6,7 @@ using System.Data.OleDb;
 using System.Text;
 using System.Windows.Forms;
 using Sybase.DataWindow;
+using ItemChangedEventArgs = Sybase.DataWindow.ItemChangedEventArgs;
 using System.IO;
 
 namespace SoldaNix {
@@ -164,6 +165,10 @@ namespace SoldaNix {
 
         private void FormCheckHistory_Load(object sender, EventArgs e) {
             readHistory();
+        }
+
+        private void FormCheckHistory_MouseDown(object sender, MouseEventArgs e) {
+            ipt_desktopLocation = new Point(Control.MousePosition.X - this.DesktopLocation.X, Control.MousePosition.Y - this.DesktopLocation.Y);
         }
 
         private void FormCheckHistory_MouseMove(object sender, MouseEventArgs e) {

@@ -463,6 +463,12 @@ namespace SoldaNix
 
 		}
 
+		private void pictureBoxBg_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
+		{
+			// The grab point relative to the form's corner, which pictureBoxBg_MouseMove subtracts.
+			this.ipt_desktopLocation = new System.Drawing.Point(Control.MousePosition.X - this.DesktopLocation.X, Control.MousePosition.Y - this.DesktopLocation.Y);
+		}
+
 		private void pictureBoxBg_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 

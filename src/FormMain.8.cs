@@ -6,6 +6,7 @@ namespace SoldaNix
     using System.Text;
     using System.Windows.Forms;
     using Sybase.DataWindow;
+    using ItemChangedEventArgs = Sybase.DataWindow.ItemChangedEventArgs;
 
 	public partial class FormMain : Form
 	{

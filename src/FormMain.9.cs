@@ -11,7 +11,7 @@ namespace SoldaNix
 {
 	public partial class FormMain : System.Windows.Forms.Form
 	{
-		private static string is_version = "1.60.20080831";
+		internal static string is_version = "1.60.20080831";
 
 		private void saveOutput( ) {
 			string ls_sql;
