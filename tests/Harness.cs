@@ -200,6 +200,38 @@ namespace SoldaNix.Tests
 			}
 		}
 
+		/// <summary>The main window with one car, 소나타, selected.</summary>
+		public FormMain MainWithCar()
+		{
+			FormMain form = Main();
+			AddCar(form, "소나타");
+			return form;
+		}
+
+		/// <summary>The main window with one car and one fuel station, on the fuel panel.</summary>
+		public FormMain MainWithStation()
+		{
+			FormMain form = MainWithCar();
+			Click(form, "pictureBoxBt3_Click");
+			((TextBox)Field(form, "textBoxOilBankName")).Text = "행복주유소";
+			Click(form, "labelOilBankAdd_Click");
+			return form;
+		}
+
+		/// <summary>A fuel row as a user fills it: 새로 등록, the date through the calendar, the newest station, litres, price, km, 저장.</summary>
+		public void AddFuel(FormMain form, DateTime date, double liters, double price, double km)
+		{
+			Sybase.DataWindow.DataWindowControl dw = Dw(form, "dw_fuel");
+			Click(form, "labelFuelAdd_Click");
+			CalendarDate = date;
+			Raise(dw, "ItemFocusChanged", new Sybase.DataWindow.ItemFocusChangedEventArgs(1, "fueldate"));
+			Edit(dw, 1, "oilbank", Convert.ToDouble(Scalar("select max(oilBankID) from oilBankTable")));
+			Edit(dw, 1, "oilamount", liters);
+			Edit(dw, 1, "payperliter", price);
+			Edit(dw, 1, "fuelkm", km);
+			Click(form, "labelFuelSave_Click");
+		}
+
 		/// <summary>Registers a car the way a user does: "새로 등록" in the combo, the name, 저장.</summary>
 		public void AddCar(FormMain form, string name)
 		{

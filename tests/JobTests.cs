@@ -81,8 +81,7 @@ namespace SoldaNix.Tests
 		{
 			Run(h =>
 			{
-				FormMain f = h.Main();
-				h.AddCar(f, "소나타");
+				FormMain f = h.MainWithCar();
 				Assert.Contains("새 차량이 등록되었습니다.", h.Messages.Last());
 				Assert.Equal("소나타", Scalar("select carName from carInformationTable"));
 				Assert.Equal(21L, Scalar("select count(*) from checkTable where carid = (select carid from carInformationTable)"));
@@ -94,8 +93,7 @@ namespace SoldaNix.Tests
 		{
 			Run(h =>
 			{
-				FormMain f = h.Main();
-				h.AddCar(f, "소나타");
+				FormMain f = h.MainWithCar();
 				Click(f, "pictureBoxBt1_Click");
 				DataWindowControl dw = Dw(f, "dw_car_information");
 				Assert.Equal("소나타", dw.GetItemString(1, "carregistername"));
@@ -115,8 +113,7 @@ namespace SoldaNix.Tests
 		{
 			Run(h =>
 			{
-				FormMain f = h.Main();
-				h.AddCar(f, "소나타");
+				FormMain f = h.MainWithCar();
 				Click(f, "pictureBoxBt3_Click");
 				TextBox name = (TextBox)Field(f, "textBoxOilBankName");
 				ComboBox stations = (ComboBox)Field(f, "comboBoxOilBank");
@@ -138,30 +135,12 @@ namespace SoldaNix.Tests
 			});
 		}
 
-		/// <summary>Adds a station and a fuel row, fills it as a user does and saves it.</summary>
-		static void AddFuel(Harness h, FormMain f, DateTime date, double liters, double price, double km)
-		{
-			DataWindowControl dw = Dw(f, "dw_fuel");
-			Click(f, "labelFuelAdd_Click");
-			h.CalendarDate = date;
-			Raise(dw, "ItemFocusChanged", new ItemFocusChangedEventArgs(1, "fueldate"));
-			Edit(dw, 1, "oilbank", Convert.ToDouble(Scalar("select max(oilBankID) from oilBankTable")));
-			Edit(dw, 1, "oilamount", liters);
-			Edit(dw, 1, "payperliter", price);
-			Edit(dw, 1, "fuelkm", km);
-			Click(f, "labelFuelSave_Click");
-		}
-
 		[Fact]
 		public void FuelLogAddsSavesDeletesAndPrints()
 		{
 			Run(h =>
 			{
-				FormMain f = h.Main();
-				h.AddCar(f, "소나타");
-				Click(f, "pictureBoxBt3_Click");
-				((TextBox)Field(f, "textBoxOilBankName")).Text = "행복주유소";
-				Click(f, "labelOilBankAdd_Click");
+				FormMain f = h.MainWithStation();
 				DataWindowControl dw = Dw(f, "dw_fuel");
 
 				Click(f, "labelFuelAdd_Click");
@@ -171,12 +150,12 @@ namespace SoldaNix.Tests
 				Assert.Contains("현재 등록중인 내용을 우선 저장", h.Messages.Last());
 				dw.DeleteRow(1);
 
-				AddFuel(h, f, new DateTime(2024, 5, 10), 40, 1650, 10000);
+				h.AddFuel(f, new DateTime(2024, 5, 10), 40, 1650, 10000);
 				Assert.Equal("20240510", Scalar("select oilDate from oilTable"));
 				Assert.Equal(66000L, Scalar("select b_money from carOutputTable where b_type = '주유비'"));
 				Assert.Equal("행복주유소 주유", Scalar("select b_note from carOutputTable"));
 
-				AddFuel(h, f, new DateTime(2024, 5, 20), 30, 1700, 10450);
+				h.AddFuel(f, new DateTime(2024, 5, 20), 30, 1700, 10450);
 				Assert.Equal(2, dw.RowCount);
 				Assert.Equal(450L, Scalar("select carKMDistance from oilTable where carKM = 10000"));
 				Assert.Equal(51000d, dw.GetItemDouble(1, "oil_money"));
@@ -210,8 +189,7 @@ namespace SoldaNix.Tests
 		{
 			Run(h =>
 			{
-				FormMain f = h.Main();
-				h.AddCar(f, "소나타");
+				FormMain f = h.MainWithCar();
 				Click(f, "pictureBoxBt4_Click");
 				DataWindowControl dw = Dw(f, "dw_check");
 				Assert.Equal(21, dw.RowCount);
@@ -249,8 +227,7 @@ namespace SoldaNix.Tests
 		{
 			Run(h =>
 			{
-				FormMain f = h.Main();
-				h.AddCar(f, "소나타");
+				FormMain f = h.MainWithCar();
 				Click(f, "pictureBoxBt4_Click");
 				DataWindowControl checks = Dw(f, "dw_check");
 				Raise(checks, "ItemFocusChanged", new ItemFocusChangedEventArgs(1, "c_check"));
@@ -288,8 +265,7 @@ namespace SoldaNix.Tests
 		{
 			Run(h =>
 			{
-				FormMain f = h.Main();
-				h.AddCar(f, "소나타");
+				FormMain f = h.MainWithCar();
 				Click(f, "pictureBoxBt5_Click");
 				DataWindowControl dw = Dw(f, "dw_output");
 				Click(f, "labelOutputAdd_Click");
@@ -321,13 +297,9 @@ namespace SoldaNix.Tests
 		{
 			Run(h =>
 			{
-				FormMain f = h.Main();
-				h.AddCar(f, "소나타");
-				Click(f, "pictureBoxBt3_Click");
-				((TextBox)Field(f, "textBoxOilBankName")).Text = "행복주유소";
-				Click(f, "labelOilBankAdd_Click");
-				AddFuel(h, f, new DateTime(2024, 5, 10), 40, 1650, 10000);
-				AddFuel(h, f, new DateTime(2024, 6, 20), 30, 1700, 10500);
+				FormMain f = h.MainWithStation();
+				h.AddFuel(f, new DateTime(2024, 5, 10), 40, 1650, 10000);
+				h.AddFuel(f, new DateTime(2024, 6, 20), 30, 1700, 10500);
 
 				((ComboBox)Field(f, "comboBoxStYear")).SelectedIndex = 24;
 				Click(f, "pictureBoxBt6_Click");

@@ -38,34 +38,12 @@ namespace SoldaNix.Tests
 			});
 		}
 
-		static FormMain CarWithStation(Harness h)
-		{
-			FormMain f = h.Main();
-			h.AddCar(f, "소나타");
-			Click(f, "pictureBoxBt3_Click");
-			((TextBox)Field(f, "textBoxOilBankName")).Text = "행복주유소";
-			Click(f, "labelOilBankAdd_Click");
-			return f;
-		}
-
-		static void AddFuel(Harness h, FormMain f, string date, double liters, double price, double km)
-		{
-			DataWindowControl dw = Dw(f, "dw_fuel");
-			Click(f, "labelFuelAdd_Click");
-			Edit(dw, 1, "fueldate", date);
-			Edit(dw, 1, "oilbank", Convert.ToDouble(Scalar("select max(oilBankID) from oilBankTable")));
-			Edit(dw, 1, "oilamount", liters);
-			Edit(dw, 1, "payperliter", price);
-			Edit(dw, 1, "fuelkm", km);
-			Click(f, "labelFuelSave_Click");
-		}
-
 		[Fact]
 		public void FuelRowWithoutKmOrWithBadDateIsRefused()
 		{
 			Run(h =>
 			{
-				FormMain f = CarWithStation(h);
+				FormMain f = h.MainWithStation();
 				DataWindowControl dw = Dw(f, "dw_fuel");
 				Click(f, "labelFuelSave_Click");
 				Assert.StartsWith("저장할 내용이 없습니다.", h.Messages.Last());
@@ -89,9 +67,9 @@ namespace SoldaNix.Tests
 		{
 			Run(h =>
 			{
-				FormMain f = CarWithStation(h);
-				AddFuel(h, f, "20240510", 40, 1650, 10000);
-				AddFuel(h, f, "20240520", 30, 1700, 10450);
+				FormMain f = h.MainWithStation();
+				h.AddFuel(f, new DateTime(2024, 5, 10), 40, 1650, 10000);
+				h.AddFuel(f, new DateTime(2024, 5, 20), 30, 1700, 10450);
 				DataWindowControl dw = Dw(f, "dw_fuel");
 				Edit(dw, 2, "oilamount", 50);
 				Assert.Equal(82500d, dw.GetItemDouble(2, "oil_money"));
@@ -108,8 +86,8 @@ namespace SoldaNix.Tests
 		{
 			Run(h =>
 			{
-				FormMain f = CarWithStation(h);
-				AddFuel(h, f, "20240510", 40, 1650, 43000);
+				FormMain f = h.MainWithStation();
+				h.AddFuel(f, new DateTime(2024, 5, 10), 40, 1650, 43000);
 				Click(f, "pictureBoxBt4_Click");
 				DataWindowControl checks = Dw(f, "dw_check");
 				Assert.Equal("현재 : 43,000 km", ((Label)Field(f, "labelCheckRemainKM")).Text);
@@ -138,8 +116,7 @@ namespace SoldaNix.Tests
 		{
 			Run(h =>
 			{
-				FormMain f = h.Main();
-				h.AddCar(f, "소나타");
+				FormMain f = h.MainWithCar();
 				Click(f, "pictureBoxBt4_Click");
 				DataWindowControl checks = Dw(f, "dw_check");
 				Click(f, "labelCheckAdd_Click");
@@ -181,8 +158,7 @@ namespace SoldaNix.Tests
 		{
 			Run(h =>
 			{
-				FormMain f = h.Main();
-				h.AddCar(f, "소나타");
+				FormMain f = h.MainWithCar();
 				Click(f, "pictureBoxBt5_Click");
 				DataWindowControl dw = Dw(f, "dw_output");
 				AddExpense(f, "20240302", "세차비", 8000);
@@ -222,8 +198,7 @@ namespace SoldaNix.Tests
 		{
 			Run(h =>
 			{
-				FormMain f = h.Main();
-				h.AddCar(f, "소나타");
+				FormMain f = h.MainWithCar();
 				Click(f, "pictureBoxBt5_Click");
 				AddExpense(f, "20240105", "세차비", 300);
 				AddExpense(f, "20240220", "세차비", 45300);
