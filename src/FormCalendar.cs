@@ -29,6 +29,7 @@ namespace Lanrerel
 			// 
 			// monthCalendar1
 			// 
+			this.monthCalendar1.Font = new System.Drawing.Font("굴림", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(129)));
 			this.monthCalendar1.Location = new System.Drawing.Point(8, 8);
 			this.monthCalendar1.MaxSelectionCount = 1;
 			this.monthCalendar1.Name = "monthCalendar1";
@@ -36,7 +37,7 @@ namespace Lanrerel
 			// 
 			// buttonApply
 			// 
-			this.buttonApply.Location = new System.Drawing.Point(8, 176);
+			this.buttonApply.Location = new System.Drawing.Point(8, 210);
 			this.buttonApply.Name = "buttonApply";
 			this.buttonApply.Size = new System.Drawing.Size(80, 24);
 			this.buttonApply.TabIndex = 1;
@@ -46,7 +47,7 @@ namespace Lanrerel
 			// buttonCancel
 			// 
 			this.buttonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-			this.buttonCancel.Location = new System.Drawing.Point(96, 176);
+			this.buttonCancel.Location = new System.Drawing.Point(96, 210);
 			this.buttonCancel.Name = "buttonCancel";
 			this.buttonCancel.Size = new System.Drawing.Size(80, 24);
 			this.buttonCancel.TabIndex = 2;
@@ -56,7 +57,7 @@ namespace Lanrerel
 			// 
 			this.AcceptButton = this.buttonApply;
 			this.CancelButton = this.buttonCancel;
-			this.ClientSize = new System.Drawing.Size(240, 208);
+			this.ClientSize = new System.Drawing.Size(263, 242);
 			this.Controls.Add(this.monthCalendar1);
 			this.Controls.Add(this.buttonApply);
 			this.Controls.Add(this.buttonCancel);

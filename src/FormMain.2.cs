@@ -808,6 +808,7 @@ namespace SoldaNix
 			// 
 			// dateTimePickerTo
 			// 
+			this.dateTimePickerTo.CalendarFont = new System.Drawing.Font("굴림", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(129)));
 			this.dateTimePickerTo.Location = new System.Drawing.Point(234, 8);
 			this.dateTimePickerTo.Name = "dateTimePickerTo";
 			this.dateTimePickerTo.Size = new System.Drawing.Size(117, 21);
@@ -825,6 +826,7 @@ namespace SoldaNix
 			// 
 			// dateTimePickerFrom
 			// 
+			this.dateTimePickerFrom.CalendarFont = new System.Drawing.Font("굴림", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(129)));
 			this.dateTimePickerFrom.Location = new System.Drawing.Point(98, 9);
 			this.dateTimePickerFrom.Name = "dateTimePickerFrom";
 			this.dateTimePickerFrom.Size = new System.Drawing.Size(117, 21);
