@@ -391,6 +391,13 @@ namespace SoldaNix {
         }
 
         private void labelDelete_Click(object sender, EventArgs e) {
+            if (dw_list.CurrentRow < 1) {
+                MessageBox.Show("점검 일지에 삭제할 자료가 없습니다.", // 내용
+                                "오토노트 차계부", // 제목
+                                MessageBoxButtons.OK, // 버튼
+                                MessageBoxIcon.Warning); // 아이콘
+                return;
+            }
             if (MessageBox.Show("정말로 삭제하시겠습니까 ?", // 내용
                                 "오토노트 차계부", // 제목
                                 MessageBoxButtons.YesNo, // 버튼

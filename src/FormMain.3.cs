@@ -54,6 +54,8 @@ namespace SoldaNix
 					try 
 					{
 						client.DownloadFile("http://www.carbook.example/download/updateFile/carUpdate.exe", System.Windows.Forms.Application.StartupPath + "\\soldaNixUpdate.exe");
+						MessageBox.Show("업데이트 파일 설치를 시작합니다.\r\n\r\n확인 버튼을 누르시기전에 샘플 차계부가 현재 실행중이라면 종료를 우선해주십시오.","알림",MessageBoxButtons.OK,MessageBoxIcon.Information);
+						retryCount = 0;
 					}
 					catch (Exception ex) 
 					{
@@ -131,9 +133,11 @@ namespace SoldaNix
 
 					while (count > 0) 
 					{
-						html = new String(read, 0, count);
+						html += new String(read, 0, count);
 						count = sr.Read(read, 0, 256);
 					}
+					sr.Close();
+					objResponse.Close();
 				}
 				catch (Exception ex) 
 				{

@@ -237,9 +237,12 @@ namespace SoldaNix
 					}
 					catch (Exception error)
 					{
-						// A failed insert shows the provider's message in a box. It does not end
-						// the method.
+						// A failed insert shows the provider's message in a box and ends the
+						// method, so no default checks are tied to another vehicle.
 						MessageBox.Show(error.Message);
+						oleDbCommand1.Dispose();
+						oleDbConnection1.Close();
+						return;
 					}
 					oleDbCommand1.Dispose();
 					
@@ -261,7 +264,7 @@ namespace SoldaNix
 					oleDbQuery = " insert into checkTable ";
 					oleDbQuery += "\t\t(c_type, c_name, c_amount, c_each, carid) ";
 					oleDbQuery += "\tvalues ";
-					oleDbQuery += "\t\t(@c_type, @c_name, @c_amount, @c_each, carid) ";
+					oleDbQuery += "\t\t(@c_type, @c_name, @c_amount, @c_each, @carid) ";
 
 					oleDbCommand1 = new System.Data.OleDb.OleDbCommand(oleDbQuery, oleDbConnection1);
 					// OLE DB binds parameters by position, not by name. The Add calls must follow
@@ -278,7 +281,7 @@ namespace SoldaNix
 					oleDbQuery = " insert into checkTable ";
 					oleDbQuery += "\t\t(c_type, c_name, c_amount, c_each, carid) ";
 					oleDbQuery += "\tvalues ";
-					oleDbQuery += "\t\t(@c_type, @c_name, @c_amount, @c_each, carid) ";
+					oleDbQuery += "\t\t(@c_type, @c_name, @c_amount, @c_each, @carid) ";
 
 					oleDbCommand1 = new System.Data.OleDb.OleDbCommand(oleDbQuery, oleDbConnection1);
 					oleDbCommand1.Parameters.Add("@c_type", "교환");
@@ -293,7 +296,7 @@ namespace SoldaNix
 					oleDbQuery = " insert into checkTable ";
 					oleDbQuery += "\t\t(c_type, c_name, c_amount, c_each, carid) ";
 					oleDbQuery += "\tvalues ";
-					oleDbQuery += "\t\t(@c_type, @c_name, @c_amount, @c_each, carid) ";
+					oleDbQuery += "\t\t(@c_type, @c_name, @c_amount, @c_each, @carid) ";
 
 					oleDbCommand1 = new System.Data.OleDb.OleDbCommand(oleDbQuery, oleDbConnection1);
 					oleDbCommand1.Parameters.Add("@c_type", "교환");
@@ -308,7 +311,7 @@ namespace SoldaNix
 					oleDbQuery = " insert into checkTable ";
 					oleDbQuery += "\t\t(c_type, c_name, c_amount, c_each, carid) ";
 					oleDbQuery += "\tvalues ";
-					oleDbQuery += "\t\t(@c_type, @c_name, @c_amount, @c_each, carid) ";
+					oleDbQuery += "\t\t(@c_type, @c_name, @c_amount, @c_each, @carid) ";
 
 					oleDbCommand1 = new System.Data.OleDb.OleDbCommand(oleDbQuery, oleDbConnection1);
 					oleDbCommand1.Parameters.Add("@c_type", "교환");
@@ -323,7 +326,7 @@ namespace SoldaNix
                     oleDbQuery = " insert into checkTable ";
                     oleDbQuery += "\t\t(c_type, c_name, c_amount, c_each, carid) ";
                     oleDbQuery += "\tvalues ";
-                    oleDbQuery += "\t\t(@c_type, @c_name, @c_amount, @c_each, carid) ";
+                    oleDbQuery += "\t\t(@c_type, @c_name, @c_amount, @c_each, @carid) ";
 
                     oleDbCommand1 = new System.Data.OleDb.OleDbCommand(oleDbQuery, oleDbConnection1);
                     oleDbCommand1.Parameters.Add("@c_type", "교환");
@@ -338,7 +341,7 @@ namespace SoldaNix
 					oleDbQuery = " insert into checkTable ";
 					oleDbQuery += "\t\t(c_type, c_name, c_amount, c_each, carid) ";
 					oleDbQuery += "\tvalues ";
-					oleDbQuery += "\t\t(@c_type, @c_name, @c_amount, @c_each, carid) ";
+					oleDbQuery += "\t\t(@c_type, @c_name, @c_amount, @c_each, @carid) ";
 
 					oleDbCommand1 = new System.Data.OleDb.OleDbCommand(oleDbQuery, oleDbConnection1);
 					oleDbCommand1.Parameters.Add("@c_type", "교환");
@@ -353,7 +356,7 @@ namespace SoldaNix
 					oleDbQuery = " insert into checkTable ";
 					oleDbQuery += "\t\t(c_type, c_name, c_amount, c_each, carid) ";
 					oleDbQuery += "\tvalues ";
-					oleDbQuery += "\t\t(@c_type, @c_name, @c_amount, @c_each, carid) ";
+					oleDbQuery += "\t\t(@c_type, @c_name, @c_amount, @c_each, @carid) ";
 
 					oleDbCommand1 = new System.Data.OleDb.OleDbCommand(oleDbQuery, oleDbConnection1);
 					oleDbCommand1.Parameters.Add("@c_type", "교환");
@@ -368,7 +371,7 @@ namespace SoldaNix
 					oleDbQuery = " insert into checkTable ";
 					oleDbQuery += "\t\t(c_type, c_name, c_amount, c_each, carid) ";
 					oleDbQuery += "\tvalues ";
-					oleDbQuery += "\t\t(@c_type, @c_name, @c_amount, @c_each, carid) ";
+					oleDbQuery += "\t\t(@c_type, @c_name, @c_amount, @c_each, @carid) ";
 
 					oleDbCommand1 = new System.Data.OleDb.OleDbCommand(oleDbQuery, oleDbConnection1);
 					oleDbCommand1.Parameters.Add("@c_type", "교환");
@@ -383,7 +386,7 @@ namespace SoldaNix
 					oleDbQuery = " insert into checkTable ";
 					oleDbQuery += "\t\t(c_type, c_name, c_amount, c_each, carid) ";
 					oleDbQuery += "\tvalues ";
-					oleDbQuery += "\t\t(@c_type, @c_name, @c_amount, @c_each, carid) ";
+					oleDbQuery += "\t\t(@c_type, @c_name, @c_amount, @c_each, @carid) ";
 
 					oleDbCommand1 = new System.Data.OleDb.OleDbCommand(oleDbQuery, oleDbConnection1);
 					oleDbCommand1.Parameters.Add("@c_type", "점검");
@@ -398,7 +401,7 @@ namespace SoldaNix
 					oleDbQuery = " insert into checkTable ";
 					oleDbQuery += "\t\t(c_type, c_name, c_amount, c_each, carid) ";
 					oleDbQuery += "\tvalues ";
-					oleDbQuery += "\t\t(@c_type, @c_name, @c_amount, @c_each, carid) ";
+					oleDbQuery += "\t\t(@c_type, @c_name, @c_amount, @c_each, @carid) ";
 
 					oleDbCommand1 = new System.Data.OleDb.OleDbCommand(oleDbQuery, oleDbConnection1);
 					oleDbCommand1.Parameters.Add("@c_type", "점검");
@@ -415,7 +418,7 @@ namespace SoldaNix
 					oleDbQuery = " insert into checkTable ";
 					oleDbQuery += "\t\t(c_type, c_name, c_amount, c_each, carid) ";
 					oleDbQuery += "\tvalues ";
-					oleDbQuery += "\t\t(@c_type, @c_name, @c_amount, @c_each, carid) ";
+					oleDbQuery += "\t\t(@c_type, @c_name, @c_amount, @c_each, @carid) ";
 
 					oleDbCommand1 = new System.Data.OleDb.OleDbCommand(oleDbQuery, oleDbConnection1);
 					oleDbCommand1.Parameters.Add("@c_type", "점검");
@@ -430,7 +433,7 @@ namespace SoldaNix
 					oleDbQuery = " insert into checkTable ";
 					oleDbQuery += "\t\t(c_type, c_name, c_amount, c_each, carid) ";
 					oleDbQuery += "\tvalues ";
-					oleDbQuery += "\t\t(@c_type, @c_name, @c_amount, @c_each, carid) ";
+					oleDbQuery += "\t\t(@c_type, @c_name, @c_amount, @c_each, @carid) ";
 
 					oleDbCommand1 = new System.Data.OleDb.OleDbCommand(oleDbQuery, oleDbConnection1);
 					oleDbCommand1.Parameters.Add("@c_type", "점검");
@@ -445,7 +448,7 @@ namespace SoldaNix
 					oleDbQuery = " insert into checkTable ";
 					oleDbQuery += "\t\t(c_type, c_name, c_amount, c_each, carid) ";
 					oleDbQuery += "\tvalues ";
-					oleDbQuery += "\t\t(@c_type, @c_name, @c_amount, @c_each, carid) ";
+					oleDbQuery += "\t\t(@c_type, @c_name, @c_amount, @c_each, @carid) ";
 
 					oleDbCommand1 = new System.Data.OleDb.OleDbCommand(oleDbQuery, oleDbConnection1);
 					oleDbCommand1.Parameters.Add("@c_type", "점검");
@@ -460,7 +463,7 @@ namespace SoldaNix
 					oleDbQuery = " insert into checkTable ";
 					oleDbQuery += "\t\t(c_type, c_name, c_amount, c_each, carid) ";
 					oleDbQuery += "\tvalues ";
-					oleDbQuery += "\t\t(@c_type, @c_name, @c_amount, @c_each, carid) ";
+					oleDbQuery += "\t\t(@c_type, @c_name, @c_amount, @c_each, @carid) ";
 
 					oleDbCommand1 = new System.Data.OleDb.OleDbCommand(oleDbQuery, oleDbConnection1);
 					oleDbCommand1.Parameters.Add("@c_type", "점검");
@@ -475,7 +478,7 @@ namespace SoldaNix
 					oleDbQuery = " insert into checkTable ";
 					oleDbQuery += "\t\t(c_type, c_name, c_amount, c_each, carid) ";
 					oleDbQuery += "\tvalues ";
-					oleDbQuery += "\t\t(@c_type, @c_name, @c_amount, @c_each, carid) ";
+					oleDbQuery += "\t\t(@c_type, @c_name, @c_amount, @c_each, @carid) ";
 
 					oleDbCommand1 = new System.Data.OleDb.OleDbCommand(oleDbQuery, oleDbConnection1);
 					oleDbCommand1.Parameters.Add("@c_type", "점검");
@@ -490,7 +493,7 @@ namespace SoldaNix
 					oleDbQuery = " insert into checkTable ";
 					oleDbQuery += "\t\t(c_type, c_name, c_amount, c_each, carid) ";
 					oleDbQuery += "\tvalues ";
-					oleDbQuery += "\t\t(@c_type, @c_name, @c_amount, @c_each, carid) ";
+					oleDbQuery += "\t\t(@c_type, @c_name, @c_amount, @c_each, @carid) ";
 
 					oleDbCommand1 = new System.Data.OleDb.OleDbCommand(oleDbQuery, oleDbConnection1);
 					oleDbCommand1.Parameters.Add("@c_type", "점검");
@@ -505,7 +508,7 @@ namespace SoldaNix
 					oleDbQuery = " insert into checkTable ";
 					oleDbQuery += "\t\t(c_type, c_name, c_amount, c_each, carid) ";
 					oleDbQuery += "\tvalues ";
-					oleDbQuery += "\t\t(@c_type, @c_name, @c_amount, @c_each, carid) ";
+					oleDbQuery += "\t\t(@c_type, @c_name, @c_amount, @c_each, @carid) ";
 
 					oleDbCommand1 = new System.Data.OleDb.OleDbCommand(oleDbQuery, oleDbConnection1);
 					oleDbCommand1.Parameters.Add("@c_type", "교환");
@@ -520,7 +523,7 @@ namespace SoldaNix
 					oleDbQuery = " insert into checkTable ";
 					oleDbQuery += "\t\t(c_type, c_name, c_amount, c_each, carid) ";
 					oleDbQuery += "\tvalues ";
-					oleDbQuery += "\t\t(@c_type, @c_name, @c_amount, @c_each, carid) ";
+					oleDbQuery += "\t\t(@c_type, @c_name, @c_amount, @c_each, @carid) ";
 
 					oleDbCommand1 = new System.Data.OleDb.OleDbCommand(oleDbQuery, oleDbConnection1);
 					oleDbCommand1.Parameters.Add("@c_type", "교환");
@@ -535,7 +538,7 @@ namespace SoldaNix
 					oleDbQuery = " insert into checkTable ";
 					oleDbQuery += "\t\t(c_type, c_name, c_amount, c_each, carid) ";
 					oleDbQuery += "\tvalues ";
-					oleDbQuery += "\t\t(@c_type, @c_name, @c_amount, @c_each, carid) ";
+					oleDbQuery += "\t\t(@c_type, @c_name, @c_amount, @c_each, @carid) ";
 
 					oleDbCommand1 = new System.Data.OleDb.OleDbCommand(oleDbQuery, oleDbConnection1);
 					oleDbCommand1.Parameters.Add("@c_type", "교환");
@@ -550,7 +553,7 @@ namespace SoldaNix
 					oleDbQuery = " insert into checkTable ";
 					oleDbQuery += "\t\t(c_type, c_name, c_amount, c_each, carid) ";
 					oleDbQuery += "\tvalues ";
-					oleDbQuery += "\t\t(@c_type, @c_name, @c_amount, @c_each, carid) ";
+					oleDbQuery += "\t\t(@c_type, @c_name, @c_amount, @c_each, @carid) ";
 
 					oleDbCommand1 = new System.Data.OleDb.OleDbCommand(oleDbQuery, oleDbConnection1);
 					oleDbCommand1.Parameters.Add("@c_type", "교환");
@@ -565,7 +568,7 @@ namespace SoldaNix
 					oleDbQuery = " insert into checkTable ";
 					oleDbQuery += "\t\t(c_type, c_name, c_amount, c_each, carid) ";
 					oleDbQuery += "\tvalues ";
-					oleDbQuery += "\t\t(@c_type, @c_name, @c_amount, @c_each, carid) ";
+					oleDbQuery += "\t\t(@c_type, @c_name, @c_amount, @c_each, @carid) ";
 
 					oleDbCommand1 = new System.Data.OleDb.OleDbCommand(oleDbQuery, oleDbConnection1);
 					oleDbCommand1.Parameters.Add("@c_type", "교환");
@@ -710,9 +713,12 @@ namespace SoldaNix
 					}
 					catch (Exception error) 
 					{
-						// A failed update shows the provider's message. The success message below
-						// is still shown afterwards.
+						// A failed update shows the provider's message and ends the method, so
+						// no success message is shown.
 						MessageBox.Show(error.Message);
+						oleDbCommand1.Dispose();
+						oleDbConnection1.Close();
+						return;
 					}
 					oleDbCommand1.Dispose();
 				}

@@ -392,7 +392,7 @@ namespace SoldaNix
 			ls_sql = ls_sql + "	where ";
 			ls_sql = ls_sql + "		oilBankName = ?";
 			this.oleDbCommand1 = new System.Data.OleDb.OleDbCommand(ls_sql, this.oleDbConnection1);
-			this.oleDbCommand1.Parameters.AddWithValue("@oilBankName", this.textBoxOilBankName.Text.Trim());
+			this.oleDbCommand1.Parameters.AddWithValue("@oilBankName", this.textBoxOilBankName.Text.Trim().Replace("'",""));
 
 			// When no station has this name, ExecuteScalar returns null, ToString throws, and the
 			// catch sets the count to 0. So reaching the catch means the name is free.
@@ -417,8 +417,7 @@ namespace SoldaNix
 			ls_sql = ls_sql + "		(?)";
 
 			this.oleDbCommand1 = new System.Data.OleDb.OleDbCommand(ls_sql, this.oleDbConnection1);
-			// Single quotes are removed from the stored name only. The duplicate check above used
-			// the name with its quotes.
+			// Single quotes are removed from the stored name, as in the duplicate check above.
 			this.oleDbCommand1.Parameters.AddWithValue("@oilBankName", this.textBoxOilBankName.Text.Trim().Replace("'",""));
 			this.oleDbCommand1.ExecuteNonQuery();
 
@@ -440,6 +439,11 @@ namespace SoldaNix
 		private void labelOilBankSave_Click(object sender, System.EventArgs e)
 		{
 			//주유수등록
+			if (this.comboBoxOilBank.SelectedIndex == 0) {
+				MessageBox.Show("정정을 원하시는 주유소를 선택해주십시오.", "미르온 간편장부", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				return;
+			}
+
 			if (this.textBoxOilBankName.Text.Trim() == "") {
 				MessageBox.Show("주유소명을 우선 입력해주십시오.", "미르온 차계부", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				return;
@@ -455,7 +459,7 @@ namespace SoldaNix
 			ls_sql = ls_sql + "	where ";
 			ls_sql = ls_sql + "		oilBankName = ?";
 			this.oleDbCommand1 = new System.Data.OleDb.OleDbCommand(ls_sql, this.oleDbConnection1);
-			this.oleDbCommand1.Parameters.AddWithValue("@oilBankName", this.textBoxOilBankName.Text.Trim());
+			this.oleDbCommand1.Parameters.AddWithValue("@oilBankName", this.textBoxOilBankName.Text.Trim().Replace("'",""));
 
 			int li_count = 0;
 			try {

@@ -177,7 +177,7 @@ namespace SoldaNix
 						ls_sql=" insert into carOutputTable ";
 						ls_sql=ls_sql+"		(b_date, b_type, b_note, b_money, b_km, b_memo, carid) ";
 						ls_sql=ls_sql+"	values ";
-						ls_sql=ls_sql+"		(@b_date, @b_type, @b_note, @b_money, b_km, @b_memo, @carid) ";
+						ls_sql=ls_sql+"		(@b_date, @b_type, @b_note, @b_money, @b_km, @b_memo, @carid) ";
 						
 						oleDbCommand1 = new OleDbCommand( ls_sql, oleDbConnection1 );
 						oleDbCommand1.Parameters.Add( "@b_date", dw_fuel.GetItemString( li_row, "fueldate" ) );
@@ -537,7 +537,7 @@ namespace SoldaNix
 						ls_sql=" insert into carOutputTable ";
 						ls_sql=ls_sql+"		(b_date, b_type, b_note, b_money, b_km, b_memo, carid) ";
 						ls_sql=ls_sql+"	values ";
-						ls_sql=ls_sql+"		(@b_date, @b_type, @b_note, @b_money, b_km, @b_memo, @carid) ";
+						ls_sql=ls_sql+"		(@b_date, @b_type, @b_note, @b_money, @b_km, @b_memo, @carid) ";
 						
 						oleDbCommand1 = new OleDbCommand( ls_sql, oleDbConnection1 );
 						oleDbCommand1.Parameters.Add( "@b_date", dw_fuel.GetItemString( li_row, "fueldate" ) );
@@ -545,7 +545,7 @@ namespace SoldaNix
 						oleDbCommand1.Parameters.Add( "@b_note", ls_bankname + " 주유" );
 						// Here the expense amount comes from the row's oil_money column, which
 						// dw_fuel_ItemChanged keeps equal to litres times price.
-						oleDbCommand1.Parameters.Add( "@b_money", dw_fuel.GetItemString( li_row, "oil_money" ) );
+						oleDbCommand1.Parameters.Add( "@b_money", dw_fuel.GetItemDouble( li_row, "oil_money" ) );
 						oleDbCommand1.Parameters.Add( "@b_km", dw_fuel.GetItemDouble( li_row, "fuelkm" ) );
 						if( dw_fuel.GetItemString( li_row, "oilmemo" ).Trim( ).Equals( "" ) )
 						{
@@ -611,7 +611,12 @@ namespace SoldaNix
 					}
 					catch( Exception e )
 					{
+						// A failed write ends the save: the rows keep their edits and no
+						// other record's ID is taken for this row.
 						MessageBox.Show( e.Message );
+						oleDbCommand1.Dispose( );
+						oleDbConnection1.Close( );
+						return;
 					}
 					oleDbCommand1.Dispose( );
 					
@@ -643,7 +648,7 @@ namespace SoldaNix
                         
                         
 						oleDbCommand1 = new OleDbCommand( ls_sql, oleDbConnection1 );
-						oleDbCommand1.Parameters.Add( "@b_money", dw_fuel.GetItemString( li_row, "oil_money" ) );
+						oleDbCommand1.Parameters.Add( "@b_money", dw_fuel.GetItemDouble( li_row, "oil_money" ) );
 						oleDbCommand1.Parameters.Add( "@b_date", dw_fuel.GetItemString( li_row, "fueldate" ) );
 						
 						if( dw_fuel.GetItemString( li_row, "oilmemo" ).Trim( ).Equals( "" ) )
@@ -702,6 +707,9 @@ namespace SoldaNix
 					catch( Exception e )
 					{
 						MessageBox.Show( e.Message );
+						oleDbCommand1.Dispose( );
+						oleDbConnection1.Close( );
+						return;
 					}
 					oleDbCommand1.Dispose( );
 				}

@@ -77,7 +77,7 @@ namespace SoldaNix {
             }
 
             // A saved row is marked D and moved to the Delete buffer, where saveDriveNote finds it
-            // by its original driveid.
+            // by its driveid.
             dw_driveNote.SetItemString(dw_driveNote.CurrentRow, "row_status", "D");
             dw_driveNote.RowsMove(dw_driveNote.CurrentRow, dw_driveNote.CurrentRow, Sybase.DataWindow.DataBuffer.Primary, dw_driveNote, 1, Sybase.DataWindow.DataBuffer.Delete);
 
@@ -164,100 +164,104 @@ namespace SoldaNix {
             // The car id is looked up by the name shown in the combo box. Inserted rows are tied
             // to that id, so the car names in carInformationTable must be unique.
             oleDbConnection1.Open();
+            try {
 
-            ls_Sql = " select ";
-            ls_Sql = ls_Sql + "\t\tcarid ";
-            ls_Sql = ls_Sql + "\tfrom ";
-            ls_Sql = ls_Sql + "\t\tcarInformationTable ";
-            ls_Sql = ls_Sql + "\twhere ";
-            ls_Sql = ls_Sql + "\t\tcarName = @carName";
-
-            oleDbCommand1 = new OleDbCommand(ls_Sql, oleDbConnection1);
-            oleDbCommand1.Parameters.Add("@carName", this.comboBoxCar.SelectedItem.ToString());
-            // The value goes through Convert.ToInt32 before it is stored in an Int64, so ids are
-            // limited to the Int32 range.
-            ll_carid = Convert.ToInt32(oleDbCommand1.ExecuteScalar().ToString());
-            oleDbCommand1.Dispose();
-
-            // Rows that were loaded and then removed sit in the Delete buffer, numbered from 1 to
-            // DeletedCount. Each one is removed from the table by the driveid it was loaded with,
-            // since the final true argument asks for the original value.
-            for (li_rows = 1; li_rows < dw_driveNote.DeletedCount+1; li_rows++) {
-                ls_Sql = " delete ";
-                ls_Sql = ls_Sql + "\t\tfrom carDriveNote ";
+                ls_Sql = " select ";
+                ls_Sql = ls_Sql + "\t\tcarid ";
+                ls_Sql = ls_Sql + "\tfrom ";
+                ls_Sql = ls_Sql + "\t\tcarInformationTable ";
                 ls_Sql = ls_Sql + "\twhere ";
-                ls_Sql = ls_Sql + "\t\tdriveid = " + 
-                        dw_driveNote.GetItemDouble(li_rows, 
-                            "driveid", 
-                            Sybase.DataWindow.DataBuffer.Delete, 
-                            true).ToString();
+                ls_Sql = ls_Sql + "\t\tcarName = @carName";
 
                 oleDbCommand1 = new OleDbCommand(ls_Sql, oleDbConnection1);
-                oleDbCommand1.ExecuteNonQuery();
+                oleDbCommand1.Parameters.Add("@carName", this.comboBoxCar.SelectedItem.ToString());
+                // The value goes through Convert.ToInt32 before it is stored in an Int64, so ids are
+                // limited to the Int32 range.
+                ll_carid = Convert.ToInt32(oleDbCommand1.ExecuteScalar().ToString());
                 oleDbCommand1.Dispose();
-            }
 
-            // Rows marked N are skipped. Rows marked D are already in the Delete buffer and no
-            // longer appear in this loop.
-            for (li_rows = 1; li_rows < dw_driveNote.RowCount+1; li_rows++) {
-                if (dw_driveNote.GetItemString(li_rows, "row_status") == "N") {
-                    continue;
-                }
-
-                if (dw_driveNote.GetItemString(li_rows, "row_status") == "I") {
-                    ls_Sql = " insert ";
-                    ls_Sql = ls_Sql + "\tinto carDriveNote ";
-                    ls_Sql = ls_Sql + "\t\t(carid, driveDate, driveWeek, driveStart, driveTo, driveDistance, driveKM) ";
-                    ls_Sql = ls_Sql + "\tvalues ";
-                    ls_Sql = ls_Sql + "\t\t(@carid, @driveDate, @driveWeek, @driveStart, @driveTo,@driveDistance,@driveKM) ";
-
-                    oleDbCommand1 = new OleDbCommand(ls_Sql, oleDbConnection1);
-                    // OLE DB binds parameters by position, not by name. The order of these Add
-                    // calls must match the order of the placeholders in the SQL text.
-                    oleDbCommand1.Parameters.Add("@carid", ll_carid);
-                    oleDbCommand1.Parameters.Add("@driveDate", dw_driveNote.GetItemString(li_rows, "driveDate"));
-                    oleDbCommand1.Parameters.Add("@driveWeek", dw_driveNote.GetItemString(li_rows, "driveWeek"));
-                    oleDbCommand1.Parameters.Add("@driveStart", dw_driveNote.GetItemString(li_rows, "driveFrom"));
-                    oleDbCommand1.Parameters.Add("@driveTo", dw_driveNote.GetItemString(li_rows, "driveTo"));
-                    oleDbCommand1.Parameters.Add("@driveDistance", dw_driveNote.GetItemDouble(li_rows, "driveDistance"));
-                    oleDbCommand1.Parameters.Add("@driveKM", dw_driveNote.GetItemDouble(li_rows, "drivedistancetotal"));
-                } else if (dw_driveNote.GetItemString(li_rows, "row_status") == "U") {
-                    ls_Sql = " update ";
-                    ls_Sql = ls_Sql + "\t\tcarDriveNote ";
-                    ls_Sql = ls_Sql + "\tset ";
-                    ls_Sql = ls_Sql + "\t\tdriveDate = @driveDate, ";
-                    ls_Sql = ls_Sql + "\t\tdriveWeek = @driveWeek, ";
-                    ls_Sql = ls_Sql + "\t\tdriveStart = @driveStart, ";
-                    ls_Sql = ls_Sql + "\t\tdriveTo = @driveTo, ";
-                    ls_Sql = ls_Sql + "\t\tdriveDistance = @driveDistance, ";
-                    ls_Sql = ls_Sql + "\t\tdriveKM = @driveKM ";
+                // Rows that were loaded and then removed sit in the Delete buffer, numbered from 1 to
+                // DeletedCount. Each one is removed from the table by the driveid that readDriveNote
+                // set on it, so the final false argument asks for the current value.
+                for (li_rows = 1; li_rows < dw_driveNote.DeletedCount+1; li_rows++) {
+                    ls_Sql = " delete ";
+                    ls_Sql = ls_Sql + "\t\tfrom carDriveNote ";
                     ls_Sql = ls_Sql + "\twhere ";
-                    ls_Sql = ls_Sql + "\t\tdriveid = @driveid ";
-                    
+                    ls_Sql = ls_Sql + "\t\tdriveid = " + 
+                            dw_driveNote.GetItemDouble(li_rows, 
+                                "driveid", 
+                                Sybase.DataWindow.DataBuffer.Delete, 
+                                false).ToString();
+
                     oleDbCommand1 = new OleDbCommand(ls_Sql, oleDbConnection1);
-                    // The SQL text ends with driveid in its where clause, so driveid is added last
-                    // here as well.
-                    oleDbCommand1.Parameters.Add("@driveDate", dw_driveNote.GetItemString(li_rows, "driveDate"));
-                    oleDbCommand1.Parameters.Add("@driveWeek", dw_driveNote.GetItemString(li_rows, "driveWeek"));
-                    oleDbCommand1.Parameters.Add("@driveStart", dw_driveNote.GetItemString(li_rows, "driveFrom"));
-                    oleDbCommand1.Parameters.Add("@driveTo", dw_driveNote.GetItemString(li_rows, "driveTo"));
-                    oleDbCommand1.Parameters.Add("@driveDistance", dw_driveNote.GetItemDouble(li_rows, "driveDistance"));
-                    oleDbCommand1.Parameters.Add("@driveKM", dw_driveNote.GetItemDouble(li_rows, "drivedistancetotal"));
-                    oleDbCommand1.Parameters.Add("@driveid", dw_driveNote.GetItemDouble(li_rows, "driveid"));
+                    oleDbCommand1.ExecuteNonQuery();
+                    oleDbCommand1.Dispose();
                 }
 
-                // A failed statement only shows its message. The loop goes on with the remaining
-                // rows.
-                try {
-				    oleDbCommand1.ExecuteNonQuery();
-			    } catch (Exception e) {
-				    MessageBox.Show (e.Message);
-			    }
+                // Rows marked N are skipped. Rows marked D are already in the Delete buffer and no
+                // longer appear in this loop.
+                for (li_rows = 1; li_rows < dw_driveNote.RowCount+1; li_rows++) {
+                    if (dw_driveNote.GetItemString(li_rows, "row_status") == "N") {
+                        continue;
+                    }
 
-			    oleDbCommand1.Dispose();
+                    if (dw_driveNote.GetItemString(li_rows, "row_status") == "I") {
+                        ls_Sql = " insert ";
+                        ls_Sql = ls_Sql + "\tinto carDriveNote ";
+                        ls_Sql = ls_Sql + "\t\t(carid, driveDate, driveWeek, driveStart, driveTo, driveDistance, driveKM) ";
+                        ls_Sql = ls_Sql + "\tvalues ";
+                        ls_Sql = ls_Sql + "\t\t(@carid, @driveDate, @driveWeek, @driveStart, @driveTo,@driveDistance,@driveKM) ";
+
+                        oleDbCommand1 = new OleDbCommand(ls_Sql, oleDbConnection1);
+                        // OLE DB binds parameters by position, not by name. The order of these Add
+                        // calls must match the order of the placeholders in the SQL text.
+                        oleDbCommand1.Parameters.Add("@carid", ll_carid);
+                        oleDbCommand1.Parameters.Add("@driveDate", dw_driveNote.GetItemString(li_rows, "driveDate"));
+                        oleDbCommand1.Parameters.Add("@driveWeek", dw_driveNote.GetItemString(li_rows, "driveWeek"));
+                        oleDbCommand1.Parameters.Add("@driveStart", dw_driveNote.GetItemString(li_rows, "driveFrom"));
+                        oleDbCommand1.Parameters.Add("@driveTo", dw_driveNote.GetItemString(li_rows, "driveTo"));
+                        oleDbCommand1.Parameters.Add("@driveDistance", dw_driveNote.GetItemDouble(li_rows, "driveDistance"));
+                        oleDbCommand1.Parameters.Add("@driveKM", dw_driveNote.GetItemDouble(li_rows, "drivedistancetotal"));
+                    } else if (dw_driveNote.GetItemString(li_rows, "row_status") == "U") {
+                        ls_Sql = " update ";
+                        ls_Sql = ls_Sql + "\t\tcarDriveNote ";
+                        ls_Sql = ls_Sql + "\tset ";
+                        ls_Sql = ls_Sql + "\t\tdriveDate = @driveDate, ";
+                        ls_Sql = ls_Sql + "\t\tdriveWeek = @driveWeek, ";
+                        ls_Sql = ls_Sql + "\t\tdriveStart = @driveStart, ";
+                        ls_Sql = ls_Sql + "\t\tdriveTo = @driveTo, ";
+                        ls_Sql = ls_Sql + "\t\tdriveDistance = @driveDistance, ";
+                        ls_Sql = ls_Sql + "\t\tdriveKM = @driveKM ";
+                        ls_Sql = ls_Sql + "\twhere ";
+                        ls_Sql = ls_Sql + "\t\tdriveid = @driveid ";
+                    
+                        oleDbCommand1 = new OleDbCommand(ls_Sql, oleDbConnection1);
+                        // The SQL text ends with driveid in its where clause, so driveid is added last
+                        // here as well.
+                        oleDbCommand1.Parameters.Add("@driveDate", dw_driveNote.GetItemString(li_rows, "driveDate"));
+                        oleDbCommand1.Parameters.Add("@driveWeek", dw_driveNote.GetItemString(li_rows, "driveWeek"));
+                        oleDbCommand1.Parameters.Add("@driveStart", dw_driveNote.GetItemString(li_rows, "driveFrom"));
+                        oleDbCommand1.Parameters.Add("@driveTo", dw_driveNote.GetItemString(li_rows, "driveTo"));
+                        oleDbCommand1.Parameters.Add("@driveDistance", dw_driveNote.GetItemDouble(li_rows, "driveDistance"));
+                        oleDbCommand1.Parameters.Add("@driveKM", dw_driveNote.GetItemDouble(li_rows, "drivedistancetotal"));
+                        oleDbCommand1.Parameters.Add("@driveid", dw_driveNote.GetItemDouble(li_rows, "driveid"));
+                    }
+
+                    // A failed statement shows its message and ends the save, so the rows keep
+                    // their edits and no success is reported.
+                    try {
+					    oleDbCommand1.ExecuteNonQuery();
+				    } catch (Exception e) {
+					    MessageBox.Show (e.Message);
+					    oleDbCommand1.Dispose();
+					    return;
+				    }
+
+				    oleDbCommand1.Dispose();
+                }
+            } finally {
+                oleDbConnection1.Close();
             }
-
-            oleDbConnection1.Close();
             // Reloading clears the Delete buffer, sets every row back to N, and gives newly
             // inserted rows the driveid the database assigned.
             readDriveNote();

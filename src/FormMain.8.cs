@@ -39,6 +39,12 @@ namespace SoldaNix
 		
 		private void labelCheckDelete_Click(object sender, EventArgs e)
 		{			
+			if (dw_check.CurrentRow < 1)
+			{
+				MessageBox.Show("점검 항목에 삭제할 자료가 없습니다.", "샘플 차계부", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				return;
+			}
+
 			if (MessageBox.Show("정말로 삭제하시겠습니까 ?\r\n\r\n점검 정보와 점검 일지 기록이 모두 모두 지워집니다.", "샘플 차계부", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
 			{
 				return;
@@ -154,7 +160,7 @@ namespace SoldaNix
 					ls_sql		 = " insert into checkTable ";
 					ls_sql		+= "		(c_type, c_name, c_amount, c_each, carid) ";
 					ls_sql		+= "	values ";
-					ls_sql		+= "		(@c_type, @c_name, @c_amount, @c_each, carid) ";
+					ls_sql		+= "		(@c_type, @c_name, @c_amount, @c_each, @carid) ";
 			
 					oleDbCommand1 = new OleDbCommand(ls_sql, this.oleDbConnection1);
 					oleDbCommand1.Parameters.Add("@c_type", dw_check.GetItemString(i, "c_type"));
@@ -379,6 +385,11 @@ namespace SoldaNix
 					{
 						ldec_km		= 0;
 					}
+				}
+				else
+				{
+					// An item checked by years has no km left.
+					ldec_km			= 0;
 				}
 				
 				dw_check.SetItemDouble(i, "c_remain_km", ldec_km);
@@ -700,6 +711,12 @@ namespace SoldaNix
 		
 		private void labelOutputDelete_Click(object sender, EventArgs e)
 		{			
+			if (dw_output.CurrentRow < 1)
+			{
+				MessageBox.Show("지출 내역에 삭제할 자료가 없습니다.", "샘플 차계부", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				return;
+			}
+
 			if (MessageBox.Show("정말로 삭제하시겠습니까 ?", "샘플 차계부", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
 			{
 				return;

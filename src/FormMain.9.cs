@@ -76,7 +76,7 @@ namespace SoldaNix
 					ls_sql = " insert into carOutputTable ";
 					ls_sql += "		(b_date, b_type, b_note, b_money, b_km, b_memo, carid) ";
 					ls_sql += "	values ";
-					ls_sql += "		(@b_date, @b_type, @b_note, @b_money, b_km, @b_memo, @carid) ";
+					ls_sql += "		(@b_date, @b_type, @b_note, @b_money, @b_km, @b_memo, @carid) ";
 
 					oleDbCommand1 = new System.Data.OleDb.OleDbCommand( ls_sql, oleDbConnection1 );
 					oleDbCommand1.Parameters.Add( "@b_date", dw_output.GetItemString(i,"b_date"));

@@ -185,6 +185,29 @@ namespace SoldaNix.Tests
 		}
 
 		[Fact]
+		public void DriveNoteRowIsSavedAndDeleted()
+		{
+			Run(h =>
+			{
+				FormMain f = h.MainWithCar();
+				DataWindowControl dw = Dw(f, "dw_driveNote");
+				Click(f, "labelDriveAdd_Click");
+				Edit(dw, 1, "drivefrom", "서울");
+				Edit(dw, 1, "driveto", "부산");
+				Edit(dw, 1, "drivedistance", 400);
+				Edit(dw, 1, "drivedistancetotal", 10400);
+				Click(f, "labelDriveSave_Click");
+				Assert.Equal("저장되었습니다.", h.Messages.Last());
+				Assert.Equal(1L, Scalar("select count(*) from carDriveNote where driveTo = '부산'"));
+
+				dw.SetRow(1);
+				Click(f, "labelDriveDelete_Click");
+				Click(f, "labelDriveSave_Click");
+				Assert.Equal(0L, Scalar("select count(*) from carDriveNote"));
+			});
+		}
+
+		[Fact]
 		public void ChecksAreListedSavedSortedDeletedAndPrinted()
 		{
 			Run(h =>
@@ -217,6 +240,12 @@ namespace SoldaNix.Tests
 				Click(f, "labelCheckDelete_Click");
 				Assert.Equal(21, dw.RowCount);
 				Assert.Equal(0L, Scalar("select count(*) from checkTable where c_no = " + removed));
+				while (dw.RowCount > 0)
+				{
+					Click(f, "labelCheckDelete_Click");
+				}
+				Click(f, "labelCheckDelete_Click");
+				Assert.Equal("점검 항목에 삭제할 자료가 없습니다.", h.Messages.Last());
 
 				Print(h, f, "label11_Click", "dw_car_check");
 			});
@@ -252,6 +281,8 @@ namespace SoldaNix.Tests
 				Click(history, "labelDelete_Click");
 				Assert.Equal(0L, Scalar("select count(*) from checkHistoryTable"));
 				Assert.Equal(0, dw.RowCount);
+				Click(history, "labelDelete_Click");
+				Assert.Equal("점검 일지에 삭제할 자료가 없습니다.", h.Messages.Last());
 			});
 		}
 
@@ -289,6 +320,8 @@ namespace SoldaNix.Tests
 				dw.SetRow(1);
 				Click(f, "labelOutputDelete_Click");
 				Assert.Equal(0L, Scalar("select count(*) from carOutputTable"));
+				Click(f, "labelOutputDelete_Click");
+				Assert.Equal("지출 내역에 삭제할 자료가 없습니다.", h.Messages.Last());
 			});
 		}
 

@@ -11,8 +11,9 @@ namespace Sybase.DataWindow
 {
 	public partial class DataWindowControl : UserControl
 	{
-		// A row keeps its current values, the values the program last wrote (the "original"
-		// ones: a user's edit changes only the current value) and its SelectRow highlight.
+		// A row keeps its current values, the values it had when it was inserted (the "original"
+		// ones: no row here is retrieved, so later writes change only the current value) and its
+		// SelectRow highlight.
 		private class Row
 		{
 			public object[] Values;
@@ -287,7 +288,6 @@ namespace Sybase.DataWindow
 				return -1;
 			}
 			r.Values[c] = value;
-			r.Original[c] = value;
 			InvalidateCell(row, c);
 			return 1;
 		}
