@@ -240,14 +240,15 @@ namespace SoldaNix.Tests
 				Click(f, "labelCheckDelete_Click");
 				Assert.Equal(21, dw.RowCount);
 				Assert.Equal(0L, Scalar("select count(*) from checkTable where c_no = " + removed));
+
+				Print(h, f, "label11_Click", "dw_car_check");
+
 				while (dw.RowCount > 0)
 				{
 					Click(f, "labelCheckDelete_Click");
 				}
 				Click(f, "labelCheckDelete_Click");
 				Assert.Equal("점검 항목에 삭제할 자료가 없습니다.", h.Messages.Last());
-
-				Print(h, f, "label11_Click", "dw_car_check");
 			});
 		}
 
