@@ -82,10 +82,8 @@ namespace SoldaNix
 				// catch turns that into 0, meaning "no duplicate".
 				affectedRows = Convert.ToInt32(oleDbCommand1.ExecuteScalar().ToString());
 			}
-			catch(Exception err)
+			catch(Exception)
 			{
-				err.ToString();
-
 				// Any failure of the lookup is treated the same as "no vehicle with this name", so
 				// the save goes ahead.
 				affectedRows = 0;

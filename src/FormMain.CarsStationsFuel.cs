@@ -160,9 +160,8 @@ namespace SoldaNix
 			
 			try {
 				ls_ok = this.oleDbCommand1.ExecuteScalar().ToString();
-			} catch(Exception ex)
+			} catch(Exception)
 			{
-				string ls_temp = ex.Message;
 				ls_ok = "0";
 			}
 			
@@ -247,8 +246,7 @@ namespace SoldaNix
 				// or whose station was deleted, display this label.
 				ldwc_child.Reset();
 				li_newRow = ldwc_child.InsertRow(0);
-				double ld_temp = 0.0;
-				ldwc_child.SetItemDouble(li_newRow, "oilbankid", ld_temp);
+				ldwc_child.SetItemDouble(li_newRow, "oilbankid", 0);
 				ldwc_child.SetItemString(li_newRow, "oilbankname", "주유기록없음");
 
 
@@ -283,7 +281,6 @@ namespace SoldaNix
 		private void readCarInformation()
 		{
 			string ls_sql;
-			string ls_temp = "";
 
 			ls_sql = " select ";
 			ls_sql = ls_sql + "		carid, carName, carOwner, carType, carModel, carMadeYear, carNumber, ";
@@ -313,12 +310,7 @@ namespace SoldaNix
 				this.dw_car_information.SetItemString(1, "carmodel", dataReader.GetString(4));
 				this.dw_car_information.SetItemString(1, "carmadeyearmonth", dataReader.GetString(5));
 				this.dw_car_information.SetItemString(1, "carnumber", dataReader.GetString(6));
-				
-				//보기가 불편해서 콤마를 사용함
-				ls_temp=Convert.ToInt64(dataReader.GetInt32(7).ToString()).ToString("n");  
-				int li_temp=ls_temp.Length;
-				ls_temp=ls_temp.Trim();
-				
+
 				this.dw_car_information.SetItemDouble(1, "carfirstkm", dataReader.GetInt32(7));
 				this.dw_car_information.SetItemString(1, "carbuydate", dataReader.GetString(8));
 				this.dw_car_information.SetItemString(1, "carregisterdate", dataReader.GetString(9));
@@ -399,8 +391,7 @@ namespace SoldaNix
 			int li_count = 0;
 			try {
 				li_count = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
-			} catch (Exception ex) {
-				string ls = ex.Message;
+			} catch (Exception) {
 				li_count = 0;
 			}
 
@@ -464,8 +455,7 @@ namespace SoldaNix
 			int li_count = 0;
 			try {
 				li_count = Convert.ToInt32(this.oleDbCommand1.ExecuteScalar().ToString());
-			} catch (Exception ex) {
-				string ls = ex.Message;
+			} catch (Exception) {
 				li_count = 0;
 			}
 

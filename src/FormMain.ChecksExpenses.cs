@@ -249,7 +249,7 @@ namespace SoldaNix
 			{
 				li_count	  = Convert.ToInt32(oleDbCommand1.ExecuteScalar().ToString());
 			}
-			catch (Exception ex)
+			catch (Exception)
 			{
 				li_count	  = 0;
 			}
@@ -274,7 +274,7 @@ namespace SoldaNix
 				{
 					li_count	  = Convert.ToInt32(oleDbCommand1.ExecuteScalar().ToString());
 				}
-				catch (Exception ex)
+				catch (Exception)
 				{
 					li_count	  = 0;
 				}
@@ -338,7 +338,7 @@ namespace SoldaNix
 					// string. The catch writes a single space only when the scalar throws.
 					dw_check.SetItemString(i, "c_last_date", oleDbCommand1.ExecuteScalar().ToString());
 				}
-				catch (Exception ex)
+				catch (Exception)
 				{
 					dw_check.SetItemString(i, "c_last_date", " ");
 				}
@@ -683,7 +683,7 @@ namespace SoldaNix
 				// car, or 0 when there are none. This overwrites the form-wide current km.
 				ii_km	  = Convert.ToInt32(oleDbCommand1.ExecuteScalar().ToString());
 			}
-			catch (Exception ex)
+			catch (Exception)
 			{
 				ii_km	  = 0;
 			}

@@ -397,9 +397,9 @@ namespace SoldaNix {
                 // Distance, odometer and id are read with GetInt32, so those columns must be
                 // integer typed in the database. A NULL in any column read here throws an
                 // exception.
-                dw_driveNote.SetItemDouble(li_NewRow, "drivedistance", Convert.ToDouble(dr.GetInt32(4)));
-                dw_driveNote.SetItemDouble(li_NewRow, "drivedistancetotal", Convert.ToDouble(dr.GetInt32(5)));
-                dw_driveNote.SetItemDouble(li_NewRow, "driveid", Convert.ToDouble(dr.GetInt32(6)));
+                dw_driveNote.SetItemDouble(li_NewRow, "drivedistance", dr.GetInt32(4));
+                dw_driveNote.SetItemDouble(li_NewRow, "drivedistancetotal", dr.GetInt32(5));
+                dw_driveNote.SetItemDouble(li_NewRow, "driveid", dr.GetInt32(6));
                 dw_driveNote.SetItemString(li_NewRow, "row_status", "N");
             }
             dr.Close();

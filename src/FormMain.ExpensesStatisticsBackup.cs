@@ -231,7 +231,6 @@ namespace SoldaNix
 			double ld_oil_km = 0;
 			double ld_b_money = 0;
 			int    li_row;
-			int li_cnt = 0;
 
 			if ( oleDbConnection1.State == System.Data.ConnectionState.Closed ) {
 				oleDbConnection1.Open();
@@ -261,7 +260,7 @@ namespace SoldaNix
 			oleDbCommand1 = new System.Data.OleDb.OleDbCommand( ls_sql, oleDbConnection1 );
 			try {
 				ls_km = oleDbCommand1.ExecuteScalar().ToString();
-			} catch ( System.Exception ex ) {
+			} catch ( System.Exception ) {
 				ls_km = "0";
 			}
 			
@@ -306,7 +305,6 @@ namespace SoldaNix
 					// Each station is inserted at the top. The query sorts economy descending, so
 					// the grid ends up listing it ascending, with the best station last.
 					dw_st_fuel.InsertRow(1);
-					li_cnt += 1;
 					dw_st_fuel.SetItemString(1,"sname", dr_1_first.GetString(0));
 					dw_st_fuel.SetItemDouble(1,"sdata", dr_1_first.GetDouble(1));
 					ld_oil_km = ld_oil_km + dr_1_first.GetDouble(1);
@@ -331,7 +329,7 @@ namespace SoldaNix
 
 			try {
 				ls_oil_km = oleDbCommand1.ExecuteScalar().ToString();
-			} catch ( System.Exception ex ) {
+			} catch ( System.Exception ) {
 				ls_oil_km = "0";
 			}
 			
@@ -415,7 +413,7 @@ namespace SoldaNix
 					// Amounts are shown in thousands, so 45,300 appears as 45.3. Any category with
 					// spending in the month shows at least 1, so small amounts are not rounded
 					// away to nothing.
-					ld_b_money = (double)dr_1_first.GetDouble(1) / 1000;
+					ld_b_money = dr_1_first.GetDouble(1) / 1000;
 					if ( ld_b_money < 1 ) {
 						ld_b_money = 1;
 					}
@@ -475,7 +473,6 @@ namespace SoldaNix
 			string ls_FileCreateDate;
 			long li_FileCreateDate = 0;
 			int  li_backupPathLen = ls_backup_path.Length;
-			Int64 li_ymd = Convert.ToInt64(ls_ymd);
 			Int64 li_ymd_a = 0;
 
 			// 일자 정보 만들기
@@ -544,7 +541,7 @@ namespace SoldaNix
 
 			try {
 				System.IO.File.Copy(ls_exe_path + "\\soldaNixNote.mdb", ls_backup_path + "\\soldaNixNote.mdb", true);
-			} catch (Exception Ex) {
+			} catch (Exception) {
 				MessageBox.Show("soldaNixNote.mdb 를 복사하는데 문제가 발생했습니다.\r\n\r\n하드 디스크의 여유공간 또는 상태를 확인해주십시오.\r\n\r\n다른 문제가 없다면 고객센터에 꼭 알려주십시오.","알림",MessageBoxButtons.OK,MessageBoxIcon.Warning);
 			}
 

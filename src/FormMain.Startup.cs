@@ -39,9 +39,8 @@ namespace SoldaNix
 					client.DownloadFile("http://www.carbook.example/download/updateFile/carUpdate.exe", System.Windows.Forms.Application.StartupPath + "\\soldaNixUpdate.exe");
 					MessageBox.Show("업데이트 파일 설치를 시작합니다.\r\n\r\n확인 버튼을 누르시기전에 샘플 차계부가 현재 실행중이라면 종료를 우선해주십시오.","알림",MessageBoxButtons.OK,MessageBoxIcon.Information);
 				}
-				catch (Exception ex) 
+				catch (Exception) 
 				{
-					string temp = ex.Message;
 					retry = true;
 				}
 
@@ -57,9 +56,8 @@ namespace SoldaNix
 						MessageBox.Show("업데이트 파일 설치를 시작합니다.\r\n\r\n확인 버튼을 누르시기전에 샘플 차계부가 현재 실행중이라면 종료를 우선해주십시오.","알림",MessageBoxButtons.OK,MessageBoxIcon.Information);
 						retryCount = 0;
 					}
-					catch (Exception ex) 
+					catch (Exception) 
 					{
-						string temp = ex.Message;
 						retry = true;
 					}
 
@@ -77,21 +75,16 @@ namespace SoldaNix
 
 				try 
 				{
-					string path = System.Windows.Forms.Application.StartupPath + "\\";
-					Process.Start(path + "soldaNixUpdate.exe");
+					Process.Start(System.Windows.Forms.Application.StartupPath + "\\soldaNixUpdate.exe");
 				}
-				catch (Exception ex) 
+				catch (Exception) 
 				{
-					string temp = ex.Message;
-
 					try 
 					{
-						string path2 = System.Windows.Forms.Application.StartupPath + "\\";
-						Process.Start(path2 + "soldaNixUpdate.exe");
+						Process.Start(System.Windows.Forms.Application.StartupPath + "\\soldaNixUpdate.exe");
 					}
-					catch (Exception ex2) 
+					catch (Exception) 
 					{
-						string temp2 = ex2.Message;
 						MessageBox.Show("샘플 차계부 업데이트에 문제가 있습니다.\r\n\r\n샘플 홈페이지 (www.carbook.example) 고객센터로 문의주십시오.","알림",MessageBoxButtons.OK,MessageBoxIcon.Warning);
 					}
 				}
@@ -121,7 +114,6 @@ namespace SoldaNix
 					WebRequest req = WebRequest.Create(url);
 					req.Method = "POST";
 					req.ContentType = "application/x-www-form-urlencoded";
-					StringBuilder param = new StringBuilder(  );
 					req.ContentLength = 0;
 					objResponse = req.GetResponse(); 
 
@@ -139,9 +131,8 @@ namespace SoldaNix
 					sr.Close();
 					objResponse.Close();
 				}
-				catch (Exception ex) 
+				catch (Exception) 
 				{
-					string temp = ex.Message;
 					System.Threading.Thread.Sleep(1000);
 
 
@@ -190,9 +181,8 @@ namespace SoldaNix
 			{
 				is_flag = this.oleDbCommand1.ExecuteScalar().ToString();
 			}
-			catch(Exception ex) 
+			catch(Exception) 
 			{
-					string temp = ex.Message;
 				is_flag = "0";
 			}
 
@@ -293,9 +283,8 @@ namespace SoldaNix
 			{
 				is_flag = this.oleDbCommand1.ExecuteScalar().ToString();
 			}
-			catch(Exception ex) 
+			catch(Exception) 
 			{
-				string temp = ex.Message;
 				is_flag = "0";
 			}
 
@@ -376,17 +365,14 @@ namespace SoldaNix
 			is_sql += "		setupTable ";
 			this.oleDbCommand1 = new OleDbCommand(is_sql, this.oleDbConnection1);
 
-			is_flag = "";
-
 			is_flag = "0";
 
 			try 
 			{
 				is_flag = this.oleDbCommand1.ExecuteScalar().ToString();
 			}
-			catch(Exception ex) 
+			catch(Exception) 
 			{
-				string temp = ex.Message;
 				is_flag = "0";
 			}
 			oleDbCommand1.Dispose();
