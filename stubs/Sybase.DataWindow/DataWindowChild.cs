@@ -1,4 +1,4 @@
-// Stand-in for the DataWindow .NET control (part 3): DataWindowChild, the rows behind a
+// Stand-in for the DataWindow .NET control: DataWindowChild, the rows behind a
 // drop-down DataWindow column (a data column and a display column).
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Stand-in for the DataWindow .NET control (part 5): the editable grid (a DataGridView in
+// Stand-in for the DataWindow .NET control: the editable grid (a DataGridView in
 // virtual mode) that shows the rows, and the events a user's input raises.
 using System;
 using System.Drawing;

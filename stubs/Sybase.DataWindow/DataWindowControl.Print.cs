@@ -1,4 +1,4 @@
-// Stand-in for the DataWindow .NET control (part 6): PrintDialog, the standard print dialog and
+// Stand-in for the DataWindow .NET control: PrintDialog, the standard print dialog and
 // then the object on paper: its text objects, the column headings, every row, and the summary or
 // footer band while its height is above 0.
 using System;

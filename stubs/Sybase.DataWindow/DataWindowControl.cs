@@ -1,6 +1,6 @@
-// Stand-in for the DataWindow .NET control (part 4): DataWindowControl's object, rows and
-// buffers, items, sort, find and Modify. The grid that shows the rows is in part 5, printing in
-// part 6.
+// Stand-in for the DataWindow .NET control: DataWindowControl's object, rows and
+// buffers, items, sort, find and Modify. The grid that shows the rows is in
+// DataWindowControl.Grid.cs, printing in DataWindowControl.Print.cs.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

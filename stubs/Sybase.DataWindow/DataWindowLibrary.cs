@@ -1,4 +1,4 @@
-// Stand-in for the DataWindow .NET control (part 2): reads one DataWindow object from the
+// Stand-in for the DataWindow .NET control: reads one DataWindow object from the
 // library file (soldanix.pbl), which the stand-in keeps as plain text. See that file's head
 // for the format.
 using System;

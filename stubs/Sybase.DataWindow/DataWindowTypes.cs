@@ -1,4 +1,4 @@
-// Stand-in for the DataWindow .NET control (part 1): the enums, event arguments and delegates
+// Stand-in for the DataWindow .NET control: the enums, event arguments and delegates
 // that SoldaNix names.
 using System;
 using System.Windows.Forms;
