@@ -30,8 +30,8 @@ namespace SoldaNix {
         private Container components = null;
 
         /// <summary>
-        /// ai_c_no picks the car whose records are listed and under which new ones are saved; ai_km
-        /// is the mileage given to added rows.
+        /// ai_c_no picks the check item whose records are listed and under which new ones are
+        /// saved; ai_km is the mileage given to added rows.
         /// </summary>
         public FormCheckHistory(int ai_c_no, string as_name, int ai_km) {
             InitializeComponent();

@@ -772,7 +772,7 @@ namespace SoldaNix
 			this.dw_check.MouseMove += new System.Windows.Forms.MouseEventHandler(this.dw_check_MouseMove);
 			this.dw_check.RowFocusChanging += new Sybase.DataWindow.RowFocusChangingEventHandler(this.dw_check_RowFocusChanging);
 			this.dw_check.ItemChanged += new Sybase.DataWindow.ItemChangedEventHandler(this.dw_check_ItemChanged);
-			this.dw_check.Click += new System.EventHandler(this.dataWindowControl1_Click);
+			this.dw_check.Click += new System.EventHandler(this.dw_check_Click);
 			// 
 			// panel5
 			// 
@@ -813,7 +813,7 @@ namespace SoldaNix
 			this.dateTimePickerTo.Name = "dateTimePickerTo";
 			this.dateTimePickerTo.Size = new System.Drawing.Size(117, 21);
 			this.dateTimePickerTo.TabIndex = 421;
-			this.dateTimePickerTo.ValueChanged += new System.EventHandler(this.dateTimePicker2_ValueChanged);
+			this.dateTimePickerTo.ValueChanged += new System.EventHandler(this.dateTimePickerTo_ValueChanged);
 			// 
 			// label4
 			// 
@@ -831,7 +831,7 @@ namespace SoldaNix
 			this.dateTimePickerFrom.Name = "dateTimePickerFrom";
 			this.dateTimePickerFrom.Size = new System.Drawing.Size(117, 21);
 			this.dateTimePickerFrom.TabIndex = 419;
-			this.dateTimePickerFrom.ValueChanged += new System.EventHandler(this.dateTimePicker1_ValueChanged);
+			this.dateTimePickerFrom.ValueChanged += new System.EventHandler(this.dateTimePickerFrom_ValueChanged);
 			// 
 			// comboBoxOutputSort
 			// 

@@ -672,7 +672,7 @@ namespace SoldaNix {
             readStastics();
         }
 
-        private void dataWindowControl1_Click(object sender, EventArgs e)
+        private void dw_check_Click(object sender, EventArgs e)
         {
         
         }

@@ -210,12 +210,12 @@ namespace SoldaNix
 			readOutputList();
 		}
 
-		private void dateTimePicker1_ValueChanged(object sender, System.EventArgs e)
+		private void dateTimePickerFrom_ValueChanged(object sender, System.EventArgs e)
 		{
 			readOutputList();
 		}
 
-		private void dateTimePicker2_ValueChanged(object sender, System.EventArgs e)
+		private void dateTimePickerTo_ValueChanged(object sender, System.EventArgs e)
 		{
 			readOutputList();
 		}
@@ -377,9 +377,9 @@ namespace SoldaNix
 			dw_st_output_total.SetItemString(14,"sname","기타");
 
 			// The year list is taken to start at 2000, so index 0 is 2000 and index 8 is 2008.
-			int li_first_month = this.comboBoxStYear.SelectedIndex+2000;
+			int li_year = this.comboBoxStYear.SelectedIndex+2000;
 			for(int i=1; i<13; i++) {
-				ls_y1 = li_first_month.ToString();
+				ls_y1 = li_year.ToString();
 				if ( i < 10 ) {
 					ls_y1 = ls_y1 + "0" + i.ToString();
 				} else {
